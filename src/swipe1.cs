@@ -1,0 +1,104 @@
+using UnityEngine;
+
+public class swipe1 : MonoBehaviour {
+public GUITexture gear;
+public GUITexture gearset;
+
+ private bool isclicked=false;
+ 
+ private Vector2 pos1;
+ private Vector2 pos2;
+bool isdown;
+bool isright;
+bool isup;
+
+public static bool swipegear;
+
+
+
+public static bool park;
+	// Use this for initialization
+	void Start () {		
+		
+		
+		
+		gearset.pixelInset =new Rect(0,0,Screen.width/7,Screen.width/5.5f) ;
+		
+		gear.pixelInset =new Rect(gearset.pixelInset.x,-gearset.pixelInset.height/500,Screen.width/15,Screen.width/15) ;
+		
+		
+		swipegear = true;
+		
+		park =false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if ((pos1.x - pos2.x) > 80&&!isup)//left
+		{ 
+			print("left swipe");
+			
+			gear.pixelInset =new Rect(-gearset.pixelInset.width/50,-gearset.pixelInset.height/500*2,Screen.width/15,Screen.width/15) ;
+
+			
+			isright=false;
+			
+			park =false;
+			
+		}
+		
+		if ((pos1.x - pos2.x) < -80&&!isup)//right
+		{  
+			print("right");
+			gear.pixelInset =new Rect(gearset.pixelInset.width/2,-gearset.pixelInset.height/500*2,Screen.width/15,Screen.width/15) ;
+			isright =true;
+			
+			park =true;
+			
+		}
+		
+		if ((pos1.y - pos2.y) > 80 && !isright)//down
+		{
+			print("down swipe"); 
+			gear.pixelInset =new Rect(gear.pixelInset.x,-gearset.pixelInset.height/500*2,Screen.width/15,Screen.width/15) ;
+			isdown=true;isup=false;
+			
+			swipegear = true;
+		}
+		if ((pos1.y - pos2.y) < -80 && !isright)//up
+		{ 	
+			
+			print("up");
+			gear.pixelInset =new Rect(gear.pixelInset.x,gearset.pixelInset.height/1.5f,Screen.width/15,Screen.width/15) ;
+			isup =true;isdown=false;
+			
+			swipegear = false;
+		}
+		print("park"+park);
+		
+	}
+	
+	
+	void OnMouseDown()
+	{
+		
+		isclicked=true;
+		
+		pos1 = Input.mousePosition;
+		
+		pos2 = Input.mousePosition;
+		
+	}	
+	
+	void OnMouseUp()
+	{	
+
+		
+		isclicked=false;
+		pos2=Input.mousePosition;
+		
+		
+		
+	}
+}
