@@ -99,9 +99,9 @@ public class JControlledCar : JCar
     bool obsOnTruck;
     public static bool disableLoadDrag;
 
-    GameObject fallingston;
-    GameObject fallingston1;
-    GameObject fallingston2;
+    public GameObject fallingston;
+    public GameObject fallingston1;
+    public GameObject fallingston2;
     public static GUITexture levelfailbg;
     public static GUITexture lvlfailbgbig;
     GUITexture replay;
@@ -525,6 +525,8 @@ public class JControlledCar : JCar
         if (col.gameObject.name == "mine")
         {
             print("blast effect");
+            Drag2.truckblast = true;
+            checkForBlast();
 
         }
 

@@ -22,7 +22,11 @@ public class OBMENOInApps : MonoBehaviour {
 	}
 
 	void Start () {
-	
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
+	}
+
+	void OnDisable () {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucessEvent;
 	}
 
 	/// <summary>

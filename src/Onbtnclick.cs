@@ -23,7 +23,7 @@ public class Onbtnclick : MonoBehaviour {
 
 
 		case "facebookBTN":
-			GameConfigs2015.shareNew();
+			gameConfigs.shareNew();
 			break;
 		case "achivementbtn":
 			Debug.Log("achivementbtn clicked");
@@ -32,7 +32,7 @@ public class Onbtnclick : MonoBehaviour {
 			Debug.Log("LeaderBoard clicked");
 			break;
 		case "moregamesbtn":
-			GameConfigs2015.moreGames();
+			gameConfigs.moreGames();
 			Debug.Log("moregamesbtn clicked");
 			break;
 		

@@ -38,6 +38,9 @@ public class levels : MonoBehaviour {
 		// LEVEL 1 has no check; every other button loads its scene only when levelcompletecheck1
 		// is at least the level number.
 		if(GUI.Button(r1,"LEVEL 1")){
+			selectlevel.goodscount=selectlevel.maxgoods[0];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[0];
+			selectlevel.kkcurrentlevel = 1;
 			Application.LoadLevel("LEVEL1");
 		}
 		if(GUI.Button(r2,"LEVEL 2")){
