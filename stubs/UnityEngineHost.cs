@@ -107,7 +107,6 @@ namespace UnityEngine
 			Input.mouseDown = false;
 			Input.pointer = Vector3.zero;
 			Input.touchList = new Touch[0];
-			gui.Clear();
 			Random.Seed();
 			PlayerPrefs.Reload();
 		}
@@ -432,6 +431,7 @@ namespace UnityEngine
 				go.destroyed = true;
 			objects.Clear();
 			scripts.Clear();
+			gui.Clear();
 			invokes.Clear();
 			coroutines.Clear();
 			iTween.Clear();
