@@ -64,7 +64,7 @@ public class Session
 				Host.Key(w[1]);
 				break;
 			case "click/2":
-				if ((a = Find(w[1])) == null)
+				if ((a = GameObject.Find(w[1])) == null)
 					return "error: no active object " + w[1];
 				Host.Press(Centre(a), a);
 				break;
@@ -76,7 +76,7 @@ public class Session
 			case "down/2":
 			case "down/4":
 				x = y = 0;
-				if ((a = Find(w[1])) == null)
+				if ((a = GameObject.Find(w[1])) == null)
 					return "error: no active object " + w[1];
 				if (w.Length == 4 && !Numbers(w, 2, out x, out y))
 					return "error: bad numbers: " + line;
@@ -88,7 +88,7 @@ public class Session
 				Host.FingerUp(fingers[w[1]]);
 				break;
 			case "swipe/4":
-				if ((a = Find(w[1])) == null)
+				if ((a = GameObject.Find(w[1])) == null)
 					return "error: no active object " + w[1];
 				if (!Numbers(w, 2, out x, out y))
 					return "error: bad numbers: " + line;
@@ -104,7 +104,7 @@ public class Session
 				break;
 			case "collide/3":
 			case "trigger/3":
-				if ((a = Find(w[1])) == null || (b = Find(w[2])) == null)
+				if ((a = GameObject.Find(w[1])) == null || (b = GameObject.Find(w[2])) == null)
 					return "error: no active object " + (a == null ? w[1] : w[2]);
 				if (w[0] == "collide")
 					Host.Collide(a, b);
@@ -120,7 +120,7 @@ public class Session
 				output = Show();
 				break;
 			case "show/2":
-				if ((a = Find(w[1]) ?? Host.Objects.FirstOrDefault(o => o.name == w[1])) == null)
+				if ((a = GameObject.Find(w[1]) ?? Host.Objects.FirstOrDefault(o => o.name == w[1])) == null)
 					return "error: no object " + w[1];
 				Transform t = a.transform;
 				output = w[1] + " active " + (a.activeInHierarchy ? "true" : "false") + " position " + Vec(t.position)
@@ -163,19 +163,13 @@ public class Session
 		return o.ToString().TrimEnd('\n');
 	}
 
-	static GameObject Find(string name)
-	{
-		return GameObject.Find(name);
-	}
-
 	// The centre of the object's GUITexture on screen, else a point off-screen.
 	static Vector2 Centre(GameObject g)
 	{
 		GUITexture t = g.GetComponent<GUITexture>();
 		if (t == null)
 			return new Vector2(-1, -1);
-		Rect r = t.GetScreenRect();
-		return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+		return t.GetScreenRect().center;
 	}
 
 	int Finger(string name)
