@@ -150,6 +150,8 @@ public static class Scenes
 		Common();
 		Obj("levels").AddComponent<levels>();
 		Btn("homebtn", -4, -4);
+		Btn("BTN_UNLOCK_LEVELS", 4, -4);
+		InApps();
 	}
 
 	static void TruckSelection()
@@ -223,7 +225,7 @@ public static class Scenes
 		g.homebtn = Btn("homebtn", -4, 0);
 		g.moregamesbtn = Btn("moregamesbtn", 4, 0);
 		g.leaderboardbtn = Btn("leaderboardbtn", -2, 5);
-		g.achivementsbtn = Btn("achivementsbtn", 2, 5);
+		g.achivementsbtn = Btn("achivementbtn", 2, 5);
 		g.gamewin_title = Model("gamewin_title", 0, 8);
 		g.scoreDisp = Mesh("scoreDisp", 0, 2);
 		g.BonusDisp = Mesh("BonusDisp", 0, 3);
@@ -232,6 +234,7 @@ public static class Scenes
 		if (Application.loadedLevelName.ToLower() != "gamewin")
 			Btn("nextbtn", 2, -2);
 		Btn("replaybtn", -2, -2);
+		Btn("facebookBTN", 0, -4);
 	}
 
 	static void LevelFailScene()
@@ -239,6 +242,7 @@ public static class Scenes
 		Common();
 		Btn("replaybtn", -2, -2);
 		Btn("homebtn", 2, -2);
+		Btn("backboardbig1", 0, 2);
 	}
 
 	static void Level()
