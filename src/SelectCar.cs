@@ -435,19 +435,18 @@ public class SelectCar : MonoBehaviour
             // Only colliders within 7 units of the camera count as hits.
             if(Physics.Raycast(ray,out hit,7)) {
 
-                if(hit.transform.name == "nxt" && clickCount < 7) {
+                if(hit.transform.name == "nxt" && clickCount < 4) {
                     clickCount++;
-					clickCount = 1 ;
                     iTween.MoveTo(Bikes, iTween.Hash("x", clickCount * -increase, "time", 0.5f));
                 }
-                if(hit.transform.name == "prev") {
+                if(hit.transform.name == "prev" && clickCount > 0) {
                      clickCount--;
                     if(clickCount < 1)
 					{
 						iTween.MoveTo(Bikes, iTween.Hash("x", clickCount * increase, "time", 0.1));
 					}
 					else
-					iTween.MoveTo(Bikes, iTween.Hash("x", Bikes.transform.position.x - increase, "time", 0.1));
+					iTween.MoveTo(Bikes, iTween.Hash("x", Bikes.transform.position.x + increase, "time", 0.1));
                     
                 }
             }

@@ -71,7 +71,6 @@ public class changetexture : MonoBehaviour {
 							if(JControlledCar.mee.IsTutorialComplete() || PlayerPrefs.GetInt("Tcount") >= 4){
 								gear.guiTexture.texture=Resources.Load("Down") as Texture2D;
 							}
-						}
 						guiControl.buttoncalculations(gear.gameObject.guiTexture.pixelInset.width,gear.gameObject.guiTexture.pixelInset.height,1280,480);
 						gear.guiTexture.pixelInset = new Rect (gear.guiTexture.pixelInset.x,-gearset.guiTexture.pixelInset.height/8,Screen.width/12,Screen.width/12);
 						isdown=true;
@@ -82,6 +81,7 @@ public class changetexture : MonoBehaviour {
 						PlayerPrefs.SetInt("Tcount",5);
 						JControlledCar.mee.tCount = 6;
 						JControlledCar.mee.SetToAnimation(JControlledCar.mee.tCount);
+						}
 					}
 					if(pos1.y - Input.GetTouch(cb).position.y  <= -2){
 						if(JControlledCar.mee.IsTutorialComplete() || PlayerPrefs.GetInt("Tcount") >= 5){

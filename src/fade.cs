@@ -6,7 +6,7 @@ public class fade : MonoBehaviour {
 	void Start () {
 	anim();
 	FadeOut();
-	FadeIn();
+	Invoke("FadeIn",2.5f);
 	}
 	
 	// Update is called once per frame

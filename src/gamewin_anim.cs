@@ -67,6 +67,9 @@ public class gamewin_anim : MonoBehaviour {
 		unlocklevel=JControlledCar.currentlevel;
 		
 		unlocklevel++;
+		if(unlocklevel > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)){
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocklevel);
+		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) == 1){
 			

@@ -3,13 +3,12 @@ using UnityEngine;
 public class levels : MonoBehaviour {
 	
 	/// <summary>
-	/// Nothing in this class assigns this field, so it keeps its default of 0 and only LEVEL 1
-	/// loads from this menu.
+	/// The unlocked level count kept in PlayerPrefs; LEVEL 1 always loads from this menu.
 	/// </summary>
 	int levelcompletecheck1;
 	// Use this for initialization
 	void Start () {
-		
+		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame
@@ -47,46 +46,73 @@ public class levels : MonoBehaviour {
 			// The equality test is already covered by the greater-than test once the first is
 			// widened to >=, so this passes for values of 2 or more.
 			if((levelcompletecheck1>1) || levelcompletecheck1==2){
+			selectlevel.goodscount=selectlevel.maxgoods[1];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[1];
+			selectlevel.kkcurrentlevel = 2;
 			Application.LoadLevel("LEVEL2");
 			}
 		}
 		if(GUI.Button(r3,"LEVEL 3")){
 			if((levelcompletecheck1>2) || levelcompletecheck1==3){
+			selectlevel.goodscount=selectlevel.maxgoods[2];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[2];
+			selectlevel.kkcurrentlevel = 3;
 			Application.LoadLevel("LEVEL3");
 			}
 		}
 		if(GUI.Button(r4,"LEVEL 4")){
 			if((levelcompletecheck1>3) || levelcompletecheck1==4){
+			selectlevel.goodscount=selectlevel.maxgoods[3];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[3];
+			selectlevel.kkcurrentlevel = 4;
 			Application.LoadLevel("LEVEL4");
 			}
 		}
 		if(GUI.Button(r5,"LEVEL 5")){
 			if((levelcompletecheck1>4) || levelcompletecheck1==5){
+			selectlevel.goodscount=selectlevel.maxgoods[4];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[4];
+			selectlevel.kkcurrentlevel = 5;
 			Application.LoadLevel("LEVEL5");
 			}
 		}
 		if(GUI.Button(r6,"LEVEL 6")){
 			if((levelcompletecheck1>5) || levelcompletecheck1==6){
+			selectlevel.goodscount=selectlevel.maxgoods[5];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[5];
+			selectlevel.kkcurrentlevel = 6;
 			Application.LoadLevel("LEVEL6");
 			}
 		}
 		if(GUI.Button(r7,"LEVEL 7")){
 			if((levelcompletecheck1>6) || levelcompletecheck1==7){
+			selectlevel.goodscount=selectlevel.maxgoods[6];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[6];
+			selectlevel.kkcurrentlevel = 7;
 			Application.LoadLevel("LEVEL7");
 			}
 		}
 		if(GUI.Button(r8,"LEVEL 8")){
 			if((levelcompletecheck1>7) || levelcompletecheck1==8){
+			selectlevel.goodscount=selectlevel.maxgoods[7];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[7];
+			selectlevel.kkcurrentlevel = 8;
 			Application.LoadLevel("LEVEL8");
 		}
 		}
 		if(GUI.Button(r9,"LEVEL 9")){
 			if((levelcompletecheck1>8) || levelcompletecheck1==9){
+			selectlevel.goodscount=selectlevel.maxgoods[8];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[8];
+			selectlevel.kkcurrentlevel = 9;
 			Application.LoadLevel("LEVEL9");
 		}
 		}
 		if(GUI.Button(r10,"LEVEL 10")){
 			if((levelcompletecheck1>9) || levelcompletecheck1==10){
+			selectlevel.goodscount=selectlevel.maxgoods[9];
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[9];
+			selectlevel.kkcurrentlevel = 10;
 			Application.LoadLevel("LEVEL10");
 		}
 		}

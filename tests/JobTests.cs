@@ -187,6 +187,8 @@ public class JobTests
 		Assert.True(Play.Active("TEX_HELP_04"));
 		s.Do("down brake", "up brake");
 		Assert.True(Play.Active("TEX_HELP_05"));
+		s.Do("swipe gearset 0 60");
+		Assert.True(Play.Active("TEX_HELP_05"));
 		s.Do("swipe gearset 0 -60");
 		Assert.True(Play.Active("TEX_HELP_06"));
 		s.Do("swipe gearset 0 60");

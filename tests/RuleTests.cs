@@ -25,6 +25,23 @@ public class TruckPickerRules
 	}
 
 	[Fact]
+	public void TheArrowsStepOneTruckAtATimeWithinTheFive()
+	{
+		Session s = Play.Start();
+		s.Do("load TruckSelection", "wait 0.1");
+		for (int i = 0; i < 5; i++)
+			s.Do("click nxt", "wait 0.6");
+		Assert.Equal(4, SelectCar.clickCount);
+		Assert.Equal(-120f, GameObject.Find("Bikes").transform.position.x, 1);
+		s.Do("click prev", "wait 0.2");
+		Assert.Equal(-90f, GameObject.Find("Bikes").transform.position.x, 1);
+		for (int i = 0; i < 4; i++)
+			s.Do("click prev", "wait 0.2");
+		Assert.Equal(0, SelectCar.clickCount);
+		Assert.Equal(0f, GameObject.Find("Bikes").transform.position.x, 1);
+	}
+
+	[Fact]
 	public void TooFewCoinsSendTheBuyerToTheStoreAndBackReturns()
 	{
 		Session s = Play.Start("Score=4999");
@@ -101,6 +118,24 @@ public class LevelRules
 		s.Do("click homebtn", "wait 0.1");
 		Assert.Equal("menu", Play.Scene);
 		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void ACompletedLevelUnlocksTheNextOnTheLevelMenuOnly()
+	{
+		Session s = JobTests.Level1();
+		s.Do("collide truck Destination", "wait 1");
+		Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+		s = Play.Start("LevelsUnlocked=2");
+		s.Do("load levelselectionpage");
+		s.Tap("LEVEL 3");
+		s.Do("wait 0.1");
+		Assert.Equal("levelselectionpage", Play.Scene);
+		s.Tap("LEVEL 2");
+		s.Do("wait 1");
+		Assert.Equal("LEVEL2", Play.Scene);
+		Assert.False(Play.Active("levelfailpage"));
+		Assert.Contains(Host.Gui, d => d.text == "02:59");
 	}
 
 	[Fact]
