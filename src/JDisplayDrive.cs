@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
-
 
 /// <summary>
 /// Drive-mode gauge: front maps to 0, all to 1 and back to 2, times factor degrees.

@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
-
 
 /// <summary>
 /// Gear gauge turns factor degrees per gear, eased 20% per frame; gear 3 settles at -108 degrees.

@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
-
 
 /// <summary>
 /// Mode gauge rests at 0 in automatic and eases toward factor (35 degrees) in manual.

@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
-
 
 /// <summary>
 /// RPM needle eases toward RPM times factor, e.g. 2700 RPM gives about 100 degrees, and toward 0

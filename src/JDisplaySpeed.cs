@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
-
 
 /// <summary>
 /// Speed needle turns factor degrees per speed unit; the dials form an odometer, lowest digit

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Handles taps on menu buttons; the action is picked by the name of the GameObject this script
@@ -8,7 +7,6 @@ using System.Collections.Generic;
 public class Onbtnclick : MonoBehaviour {
 
     private int nextlevel;
-	private static Dictionary<string, int> aw; 
 	// Use this for initialization
 	void Start () {
 		// Copied once when the scene starts, so repeated taps on nextbtn keep advancing past the

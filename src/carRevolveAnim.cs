@@ -1,5 +1,4 @@
 using UnityEngine;
-using OBMENOPluginForAndroid;
 
 /// <summary>
 /// Turns by y and z degrees every frame, so spin speed follows frame rate.
