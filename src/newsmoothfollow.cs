@@ -71,13 +71,13 @@ public class newsmoothfollow : MonoBehaviour
 		  selectedtruck="truck3";
 			print("kkkkkkkkkkk");
 		}
-		truck = (GameObject)Instantiate (Resources.Load(selectedtruck)) as GameObject;
+		truck = Instantiate (Resources.Load(selectedtruck)) as GameObject;
 		truck.transform.position=playerpos.transform.position;
 		truck.transform.rotation=playerpos.transform.rotation;
 		// Looks up the object named "truck", not the instance just created, so the prefab or scene
 		// must supply an object with that exact name.
 		Player1 = GameObject.Find("truck").transform;
-		myFont = (Font)Resources.Load("verdana") as Font;
+		myFont = Resources.Load("verdana") as Font;
     }	
       System.Collections.IEnumerator wait(float sec)
   	{
@@ -202,7 +202,6 @@ public class newsmoothfollow : MonoBehaviour
 		// currentlevel is 1-based; a value of 0 would index -1 and throw.
 		maxnumgoodss=selectlevel.maxgoods[JControlledCar.currentlevel-1];
 		minnumgoodss=selectlevel.mingoods[JControlledCar.currentlevel-1];
-		string goodss12=maxnumgoodss.ToString();;
 		GUI.Label(new Rect(Screen.width / 2.04f, Screen.height / 22, Screen.width / 3, Screen.height / 2), timstring, myStyle);
 		GUI.Label (new Rect (Screen.width/10.05f, Screen.height/25f, 200, 100), "Goods: "+minnumgoodss.ToString()+" / "+maxnumgoodss.ToString(), myStyle);
 		}
@@ -212,8 +211,7 @@ public class newsmoothfollow : MonoBehaviour
 		// Abs keeps negative input from printing minus signs, e.g. -75 gives "01:15".
 		int sec=Math.Abs(tottim%60);
 		int min=Math.Abs(tottim/60);
-		string kktimstring = string.Format ("{0:00}:{1:00}", min, sec);
-		return kktimstring;
+		return string.Format ("{0:00}:{1:00}", min, sec);
 	}
     public static void ResetTimer ()
     {
