@@ -56,18 +56,18 @@ public class changetexture : MonoBehaviour {
 		if(Input.touches.Length <= 0) {
 		} else { // If there are one or more touches
 			if(PlayerPrefs.GetInt("Tcount") < 4) return;
-			for(int cb = 0; cb < Input.touchCount; ++cb)
+			for(int i = 0; i < Input.touchCount; ++i)
 			{
-				if(gearset.guiTexture.HitTest(Input.GetTouch(cb).position)){
+				if(gearset.guiTexture.HitTest(Input.GetTouch(i).position)){
 					print("change gear....");
-					if(Input.GetTouch(cb).phase == TouchPhase.Began){
-						pos1 = Input.GetTouch(cb).position;
+					if(Input.GetTouch(i).phase == TouchPhase.Began){
+						pos1 = Input.GetTouch(i).position;
 						print("change gear....");						
 					}
 					
-					if(Input.GetTouch(cb).phase == TouchPhase.Moved){
+					if(Input.GetTouch(i).phase == TouchPhase.Moved){
 						
-						if(pos1.y - Input.GetTouch(cb).position.y  >= 2){
+						if(pos1.y - Input.GetTouch(i).position.y  >= 2){
 							if(JControlledCar.mee.IsTutorialComplete() || PlayerPrefs.GetInt("Tcount") >= 4){
 								gear.guiTexture.texture=Resources.Load("Down") as Texture2D;
 							}
@@ -83,7 +83,7 @@ public class changetexture : MonoBehaviour {
 						JControlledCar.mee.SetToAnimation(JControlledCar.mee.tCount);
 						}
 					}
-					if(pos1.y - Input.GetTouch(cb).position.y  <= -2){
+					if(pos1.y - Input.GetTouch(i).position.y  <= -2){
 						if(JControlledCar.mee.IsTutorialComplete() || PlayerPrefs.GetInt("Tcount") >= 5){
 							gear.guiTexture.texture=Resources.Load("Up") as Texture2D;
 							gear.guiTexture.pixelInset = new Rect (gear.guiTexture.pixelInset.x,gearset.guiTexture.pixelInset.height/1.5f,Screen.width/12,Screen.width/12);
